@@ -1,0 +1,46 @@
+namespace Rendario.Applications.SAL.GasInjection
+{
+    using System.Collections.Generic;
+
+    using Rendario.Common.Metadata;
+
+    using Microsoft.Practices.EnterpriseLibrary.PolicyInjection;
+
+    /// <summary>
+    /// Gis needle control manages the insertion and retraction of all GIS ports.
+    /// </summary>
+    internal class GisNeedleControl
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GisNeedleControl"/> class.
+        /// </summary>
+        /// <param name="gisPortCollection">The gis port collection.</param>
+        /// <param name="needleSettings">The needle settings.</param>
+        public GisNeedleControl(IList<IGisPort> gisPortCollection, GisNeedleSettings needleSettings)
+        {
+        }
+
+        /// <summary>
+        /// Inserts the needle.
+        /// </summary>
+        /// <param name="needle">The needle.</param>
+        public void InsertNeedle(GisNeedle needle)
+        {
+        }
+
+        /// <summary>
+        /// Retracts the needle.
+        /// </summary>
+        /// <param name="needle">The needle.</param>
+        public void RetractNeedle(GisNeedle needle)
+        {
+        }
+
+        /// <summary>
+        /// Retracts all GIS needles.
+        /// </summary>
+        public void RetractAllGisNeedles()
+        {
+        }
+    }
+}
