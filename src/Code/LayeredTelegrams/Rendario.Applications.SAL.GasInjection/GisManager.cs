@@ -207,8 +207,6 @@ namespace Rendario.Applications.SAL.GasInjection
                 newList.Add(gisPort);
             }
 
-            this.gisPortCollection.Clear();
-
             this.gisPortCollection = newList;
         }
 

@@ -1,6 +1,8 @@
 namespace Rendario.Applications.SAL.GasInjection
 {
+    using System;
     using System.Collections.Generic;
+    using System.Threading;
 
     using Rendario.Common.Metadata;
 
@@ -12,12 +14,18 @@ namespace Rendario.Applications.SAL.GasInjection
     internal class GisNeedleControl
     {
         /// <summary>
+        /// The needle settings.
+        /// </summary>
+        private GisNeedleSettings needleSettings;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="GisNeedleControl"/> class.
         /// </summary>
         /// <param name="gisPortCollection">The gis port collection.</param>
         /// <param name="needleSettings">The needle settings.</param>
         public GisNeedleControl(IList<IGisPort> gisPortCollection, GisNeedleSettings needleSettings)
         {
+            this.needleSettings = needleSettings;
         }
 
         /// <summary>
@@ -26,6 +34,10 @@ namespace Rendario.Applications.SAL.GasInjection
         /// <param name="needle">The needle.</param>
         public void InsertNeedle(GisNeedle needle)
         {
+            if (needle.DoInsert())
+            {
+                Thread.Sleep(TimeSpan.FromSeconds(this.needleSettings.NeedleInsertDelayTime));
+            }
         }
 
         /// <summary>
@@ -34,6 +46,10 @@ namespace Rendario.Applications.SAL.GasInjection
         /// <param name="needle">The needle.</param>
         public void RetractNeedle(GisNeedle needle)
         {
+            if (needle.DoRetract())
+            {
+                Thread.Sleep(TimeSpan.FromSeconds(this.needleSettings.NeedleRetractDelayTime));
+            }
         }
 
         /// <summary>
