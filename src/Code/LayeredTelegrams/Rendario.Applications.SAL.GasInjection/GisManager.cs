@@ -94,7 +94,7 @@ namespace Rendario.Applications.SAL.GasInjection
             get
             {
                 this.BuildGisCollection(this.sessionInfo, this.gisSettings);
-                return this.gisPortCollection;
+                return new List<IGisPort>(this.gisPortCollection);
             }
         }
 
@@ -207,7 +207,12 @@ namespace Rendario.Applications.SAL.GasInjection
                 newList.Add(gisPort);
             }
 
-            this.gisPortCollection = newList;
+            this.gisPortCollection.Clear();
+
+            foreach (IGisPort gisPort in newList)
+            {
+                this.gisPortCollection.Add(gisPort);
+            }
         }
 
         #endregion Public Methods

@@ -14,6 +14,11 @@ namespace Rendario.Applications.SAL.GasInjection
     internal class GisNeedleControl
     {
         /// <summary>
+        /// The gis port collection.
+        /// </summary>
+        private IList<IGisPort> gisPortCollection;
+
+        /// <summary>
         /// The needle settings.
         /// </summary>
         private GisNeedleSettings needleSettings;
@@ -25,6 +30,7 @@ namespace Rendario.Applications.SAL.GasInjection
         /// <param name="needleSettings">The needle settings.</param>
         public GisNeedleControl(IList<IGisPort> gisPortCollection, GisNeedleSettings needleSettings)
         {
+            this.gisPortCollection = gisPortCollection;
             this.needleSettings = needleSettings;
         }
 
