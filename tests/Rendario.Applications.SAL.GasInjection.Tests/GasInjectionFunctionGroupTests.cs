@@ -15,12 +15,12 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
     using Xunit;
 
     /// <summary>
-    /// The jobs of the gas injection function group, driven as a caller drives them.
+    /// Tests of the gas injection function group, driven as a caller drives it.
     /// </summary>
     public class GasInjectionFunctionGroupTests
     {
         /// <summary>
-        /// Job 1: a configuration with gas injection settings gives the offline ports; one without is refused.
+        /// A configuration with gas injection settings gives the offline ports; one without is refused.
         /// </summary>
         [Fact]
         public void CreatesFromConfigurationAndRefusesOneWithoutGasInjectionSettings()
@@ -33,7 +33,7 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
         }
 
         /// <summary>
-        /// Job 2: ports are found by gas type and by name; an unknown one is refused.
+        /// Ports are found by gas type and by name; an unknown one is refused.
         /// </summary>
         [Fact]
         public void FindsPortsByGasTypeAndByName()
@@ -47,7 +47,7 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
         }
 
         /// <summary>
-        /// Job 3: temperature control brings a port to set point, in the foreground or the background, and stops.
+        /// Temperature control brings a port to set point, in the foreground or the background, and stops.
         /// </summary>
         [Fact]
         public void ControlsTemperature()
@@ -75,7 +75,7 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
         }
 
         /// <summary>
-        /// Job 4: valves open at set point only, one port at a time, and close; a list of ports stays as handed out.
+        /// Valves open at set point only, one port at a time, and close; a list of ports stays as handed out.
         /// </summary>
         [Fact]
         public void OpensAndClosesValves()
@@ -100,7 +100,7 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
         }
 
         /// <summary>
-        /// Job 5: a needle is inserted and retracted alone; all needles are retracted together.
+        /// A needle is inserted and retracted alone; all needles are retracted together.
         /// </summary>
         [Fact]
         public void InsertsAndRetractsNeedles()
@@ -124,7 +124,7 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
         }
 
         /// <summary>
-        /// Job 6: a purge takes its duration, is not started twice at once, and restarts the time before the next recommendation.
+        /// A purge takes its duration, is not started twice at once, and restarts the time before the next recommendation.
         /// </summary>
         [Fact]
         public void PurgesPort()
@@ -151,7 +151,7 @@ namespace Rendario.Applications.SAL.GasInjection.Tests
         }
 
         /// <summary>
-        /// Job 7: purge all purges every port and can be started again.
+        /// Purge all purges every port and can be started again.
         /// </summary>
         [Fact]
         public void PurgesAllPorts()
